@@ -38,12 +38,14 @@ public class C_Locale : MonoBehaviour
 				// at most 10.
 				if (rayHit.collider.CompareTag ("arrowUp") && LangCount>=1) 
 				{
-
+					LangCount--;
+					c_Up (LangCount);
 					print (LangCount);
 				}
 				if (rayHit.collider.CompareTag ("arrowDown") && LangCount >= 0 && LangCount<11) 
 				{
-
+					LangCount++;
+					c_Up (LangCount);
 				}
 			}
 		}
@@ -126,6 +128,7 @@ public class C_Locale : MonoBehaviour
 	{
 		print ("starCur");
 		Vector3 ms_position = new Vector3 ( ms_lang.localPosition.x, md_FlagPos[(C_Enums.Local)i], ms_lang.localPosition.z);
+		ms_lang.localPosition = ms_position;
 		ml_Button [0].enabled = false;
 		ml_Button [1].enabled = false;
 		C_MainMenu.me_Locale = (C_Enums.Local)i;

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using DG.Tweening;
 /// <summary>
 /// Draggable piece that scales up when picked, follows the pointer, then either flies back to its
 /// start or shrinks onto a destination and hides.

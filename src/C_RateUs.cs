@@ -11,6 +11,7 @@ public class C_RateUs : MonoBehaviour
 	[HideInInspector]
 	public const string k_Rate = "RateUs";
 	public const string k_RateButton = "RateButton";
+	public const string k_StoreUrl = "market://details?id=com.example.game";
 
 	private AudioClip ms_CurentRateSound;
 
@@ -59,7 +60,7 @@ public class C_RateUs : MonoBehaviour
 				{
 					mc_ButtonScale = m_RayCastHit.collider.GetComponent<buttonScale>().f_ButtonDown();
 					m_buttonRateIsPress = true;
-					Application.OpenURL ("market://details?id=com.example.game");
+					Application.OpenURL (k_StoreUrl);
 				}
 				if (m_RayCastHit.collider.CompareTag ("Rate_Exit")) 
 				{
@@ -174,8 +175,8 @@ public class C_RateUs : MonoBehaviour
 	/// </summary>
 	private IEnumerator _Mgla(bool _MglaSwich)
 	{
-		GetComponent<AudioSource>().PlayOneShot(ms_CurentRateSound);
 		f_setTheLabel();
+		GetComponent<AudioSource>().PlayOneShot(ms_CurentRateSound);
 		ml_buttonList[0].enabled = false;
 		ml_buttonList[1].enabled = false;
 		m_BoxCollBlock.enabled = true;

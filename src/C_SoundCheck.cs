@@ -26,9 +26,11 @@ public class C_SoundCheck : MonoBehaviour
 	public void f_soundCheck()
 	{
 		sound = sound ? false : true;
+		AudioToggle.soundOn = sound;
 		if (sound) 
 		{
 			AudioListener.volume =  1f;
+			ms_SpriteRenderer.sprite = ms_On;
 		}
 		if (!sound) 
 		{
