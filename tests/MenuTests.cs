@@ -18,7 +18,7 @@ public class MenuTests
 		Assert.Equal(-5.4f, Game.Find<C_Locale>().ms_lang.localPosition.y, 3);
 		Assert.Equal(1, C_RateUs.f_GetKey(C_RateUs.k_Rate));
 
-		Game.Run("wait 1", "tap 0 -1", "wait 2", "escape");
+		Game.Run("wait 1", "tap 0 -1", "wait 2", "escape", "wait 0.5");
 		Assert.NotNull(Game.Find<C_MainMenu>());
 		Assert.Equal(C_Enums.Local.GER, C_MainMenu.me_Locale);
 		Assert.Equal(1, C_RateUs.f_GetKey(C_RateUs.k_Rate));
@@ -72,10 +72,10 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void EscapeQuitsOnTheFirstLaunchAndAsksForARatingInTheChosenLanguageOnTheSecond()
+	public void BackQuitsOnTheFirstLaunchAndEscapeAsksForARatingInTheChosenLanguageOnTheSecond()
 	{
 		StringWriter output = Launch();
-		Game.Run("escape");
+		Game.Run("tap -7.5 4");
 		Assert.True(Engine.quit);
 
 		Game.Relaunch();
