@@ -69,8 +69,8 @@ public class C_GameOne : MonoBehaviour
 		ms_Djorge= mlHipoDjorj[i].GetComponent<Animator> ();
 		if (i == 1) 
 		{
-			ml_BootSound [2] = m_Pepa;
-            ml_BootSound[3] = m_Gora;
+			ml_BootSound [3] = m_Pepa;
+            ml_BootSound[2] = m_Gora;
 		}
 	}
 	private void Start () 
@@ -281,8 +281,8 @@ public class C_GameOne : MonoBehaviour
 		return VPosition;
 	}
 	/// <summary>
-	/// Plays clip 1 and then the clip at index, waiting out each full length. ml_BootSound needs at
-	/// least four entries.
+	/// Plays clip 1 and then the clip at index, waiting out each full length, then clears the source
+	/// unless another sound has taken it. ml_BootSound needs at least four entries.
 	/// </summary>
 	private IEnumerator c_StartSound(int index)
 	{
@@ -292,16 +292,20 @@ public class C_GameOne : MonoBehaviour
 		ma_other.clip = ml_BootSound [index];
 		ma_other.Play ();
 		yield return new WaitForSeconds (ma_other.clip.length);
-		ma_other.clip = null;
+		if (ma_other.clip == ml_BootSound [index]) 
+		{
+			ma_other.clip = null;
+		}
 	}
 	/// <summary>
-	/// Waits for any current clip to finish plus 0.5 s, then loops clip 0.
+	/// Waits until c_StartSound has played both clips and cleared the source, plus 0.5 s, then loops
+	/// clip 0.
 	/// </summary>
 	private IEnumerator c_StartSound1()
 	{
-		if (ma_other.isPlaying) 
+		while (ma_other.clip != null) 
 		{
-			yield return new WaitForSeconds (ma_other.clip.length); 
+			yield return null; 
 		}
 		yield return new WaitForSeconds (0.5f); 
 		ma_other.clip = ml_BootSound [0];

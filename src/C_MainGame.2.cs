@@ -133,8 +133,8 @@ public class C_MainGame : MonoBehaviour
             isf1 = true;
             peppaClean = true;
             ms_AnimatorPepa.SetBool("joy",true);
-			// Runs on each frame while the first character is clean, so the 30 s timer coroutine
-			// is started again every frame.
+			// Runs on each frame while the first character is clean; f_GoAway starts the 30 s
+			// timer only once.
 			f_GoAway ();
         }
         if (_count2 >= 9)
@@ -179,9 +179,14 @@ public class C_MainGame : MonoBehaviour
 	}
 
 	bool point;
+	bool m_GoAway;
 	void f_GoAway()
 	{
-		StartCoroutine ("c_End");
+		if (!m_GoAway) 
+		{
+			m_GoAway = true;
+			StartCoroutine ("c_End");
+		}
 	}
 
 	/// <summary>

@@ -40,7 +40,7 @@ void Start ()
 		}
 		if (me_side == borderSide.center) 
 		{
-			transform.position = new Vector3 (cameraSize.x, cameraSize.y, transform.position.z);
+			transform.position = new Vector3 (Camera.main.transform.position.x, Camera.main.transform.position.y, transform.position.z);
 		}
 		if (me_side == borderSide.leftOffScene) 
 		{

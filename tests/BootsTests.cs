@@ -10,12 +10,15 @@ public class BootsTests
 	{
 		StringWriter output = Game.Start("SceneOneOdevalka");
 		Assert.NotEqual(Game.At("BootFirst"), Game.At("BootSecond"));
-		Game.Run(Game.Drag(Game.At("BootFirst"), firstFeet, 1), Game.Drag(Game.At("BootSecond"), secondFeet, 1), "wait 3");
+		Game.Run(Game.Drag(Game.At("BootFirst"), firstFeet, 1), Game.Drag(Game.At("BootSecond"), secondFeet, 1), "wait 1.2");
+		Assert.DoesNotContain("doors loop", output.ToString());
+		Game.Run("wait 2");
 		Assert.Null(GameObject.Find("BootFirst"));
 		Assert.Null(GameObject.Find("BootSecond"));
 		Assert.NotNull(GameObject.Find("Hand"));
 		Assert.True(Game.Find<C_GameOne>().ms_Doors.GetBool("blick"));
 		Assert.Contains("[sound] BootSounds: doors loop (loop)", output.ToString());
+		Assert.Same(Game.Find<C_GameOne>().ml_BootSound[0], Game.Find<C_GameOne>().ma_other.clip);
 		Game.Run("tap 7 1");
 		Assert.Contains("[sound] Audio: switch scene\n[ads] fullscreen banner", output.ToString());
 		Game.Run("wait 1");

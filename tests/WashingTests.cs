@@ -72,6 +72,7 @@ public class WashingTests
 		Game.Run("wait 29");
 		Assert.DoesNotContain("[scene] SceneTwoRunDirty", output.ToString());
 		Game.Run("wait 2");
+		Assert.Single(output.ToString().Split('\n'), "[sound] Audio: switch scene");
 		Assert.Contains("[scene] SceneTwoRunDirty", output.ToString());
 	}
 }
