@@ -131,11 +131,13 @@ public class C_MainGame : MonoBehaviour
         if (_count >= 9)
         {
             isf1 = true;
+			// The 30 s timer starts on the first frame the first character is clean.
+			if (!peppaClean)
+			{
+				f_GoAway ();
+			}
             peppaClean = true;
             ms_AnimatorPepa.SetBool("joy",true);
-			// Runs on each frame while the first character is clean; f_GoAway starts the 30 s
-			// timer only once.
-			f_GoAway ();
         }
         if (_count2 >= 9)
         {
@@ -179,14 +181,9 @@ public class C_MainGame : MonoBehaviour
 	}
 
 	bool point;
-	bool m_GoAway;
 	void f_GoAway()
 	{
-		if (!m_GoAway) 
-		{
-			m_GoAway = true;
-			StartCoroutine ("c_End");
-		}
+		StartCoroutine ("c_End");
 	}
 
 	/// <summary>
