@@ -63,12 +63,10 @@ public class C_Dirty : MonoBehaviour {
 
 	Vector3 f_SetPosition()
     {
-        Vector3 _pos=Vector3.zero;
         // Each call places a puddle 35.5 further right than the last; the first five land at 35.5,
         // 71, 106.5, 142 and 177.5 past the parent.
         lastPosX += 35.5f;
-        _pos = new Vector3(ms_Dirtyparent.position.x + lastPosX, ms_Dirtyparent.position.y, ms_Dirtyparent.position.z);
-        return _pos;
+        return new Vector3(ms_Dirtyparent.position.x + lastPosX, ms_Dirtyparent.position.y, ms_Dirtyparent.position.z);
     }
 
     #region DirtyMove

@@ -277,8 +277,7 @@ public class C_GameOne : MonoBehaviour
 		}
 		while( ml_Pos.Contains(ZeroI));
 		ml_Pos.Add (ZeroI);
-		Vector3 VPosition = ml_ShoesPosition [ZeroI].position;
-		return VPosition;
+		return ml_ShoesPosition [ZeroI].position;
 	}
 	/// <summary>
 	/// Plays clip 1 and then the clip at index, waiting out each full length, then clears the source

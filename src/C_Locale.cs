@@ -117,8 +117,7 @@ public class C_Locale : MonoBehaviour
 	}
 	private void f_SetLangFlag()
 	{
-		Vector3 ms_position = new Vector3 ( 0, md_FlagPos[C_MainMenu.me_Locale], ms_lang.position.z);
-		ms_lang.localPosition = ms_position;
+		ms_lang.localPosition = new Vector3 ( 0, md_FlagPos[C_MainMenu.me_Locale], ms_lang.position.z);
 	}
 	/// <summary>
 	/// i must be 0–11, because md_FlagPos has no other keys. The chosen locale is also copied into
@@ -127,8 +126,7 @@ public class C_Locale : MonoBehaviour
 	public void c_Up(int i)
 	{
 		print ("starCur");
-		Vector3 ms_position = new Vector3 ( ms_lang.localPosition.x, md_FlagPos[(C_Enums.Local)i], ms_lang.localPosition.z);
-		ms_lang.localPosition = ms_position;
+		ms_lang.localPosition = new Vector3 ( ms_lang.localPosition.x, md_FlagPos[(C_Enums.Local)i], ms_lang.localPosition.z);
 		ml_Button [0].enabled = false;
 		ml_Button [1].enabled = false;
 		C_MainMenu.me_Locale = (C_Enums.Local)i;

@@ -104,8 +104,6 @@ public class C_MainGame : MonoBehaviour
 	#region isFin
     bool f_isFin()
          {
-         bool isf1 = false;
-         bool isf2 = false;
          bool isFin = false;
          int _count=0;
          int _count2 = 0;
@@ -130,7 +128,6 @@ public class C_MainGame : MonoBehaviour
         // Nine of ten faded spots is enough to count a character clean.
         if (_count >= 9)
         {
-            isf1 = true;
 			// The 30 s timer starts on the first frame the first character is clean.
 			if (!peppaClean)
 			{
@@ -141,7 +138,6 @@ public class C_MainGame : MonoBehaviour
         }
         if (_count2 >= 9)
         {
-            isf2 = true;
 		    peppaDjorge=true;
 			ms_AnimatorDjorge.SetBool("joy", true);
 

@@ -52,7 +52,6 @@ public class C_Part : MonoBehaviour
         f_ChangeLayer(true);
         // Picked scale is fixed at 1.4 on x and y with z at 0, whatever the start scale was.
         transform.localScale = new Vector3(1.4f, 1.4f, 0);
-        transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 
         return this;
     }
@@ -89,8 +88,7 @@ public class C_Part : MonoBehaviour
     //7_PUT TO DEST PLACE вернуть запчатсть на шаблон*************
     public void f_putOnDestPalce(Vector3 _destination)
     {
-        Vector3 m_posDestination = _destination;
-        StartCoroutine(_putToDestPlace(new object[] { m_posDestination }));
+        StartCoroutine(_putToDestPlace(_destination));
         // Set as soon as the move starts, so f_ScaleUp refuses the piece while it is still flying.
         m_SetInPlace = true;
     }

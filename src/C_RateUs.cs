@@ -8,7 +8,6 @@ using System.Collections.Generic;
 /// </summary>
 public class C_RateUs : MonoBehaviour 
 {
-	[HideInInspector]
 	public const string k_Rate = "RateUs";
 	public const string k_RateButton = "RateButton";
 	public const string k_StoreUrl = "market://details?id=com.example.game";
@@ -205,8 +204,7 @@ public class C_RateUs : MonoBehaviour
 		}
 		if (f_GetKey (k_Rate) >= 0) 
 		{
-			int kRate = 0;
-			kRate = f_GetKey (k_Rate);
+			int kRate = f_GetKey (k_Rate);
 			kRate++;
 			f_SetKey (k_Rate, kRate);
 		}

@@ -25,7 +25,7 @@ public class C_SoundCheck : MonoBehaviour
 
 	public void f_soundCheck()
 	{
-		sound = sound ? false : true;
+		sound = !sound;
 		AudioToggle.soundOn = sound;
 		if (sound) 
 		{

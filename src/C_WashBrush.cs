@@ -36,7 +36,6 @@ public Animator ms_Vanna;
 	public C_WashBrush f_ScaleUp(){
 		m_PickUp=true;
 		ms_Animator.SetBool ("blick", true);
-        transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
         return this;
     }
 
@@ -62,12 +61,12 @@ public Animator ms_Vanna;
       Color  m_color = new Color(0, 0, 0, 5);
 		if (other.CompareTag ("dirty")&&!isWashing) {
 			f_SetDirty ();
-            other.GetComponent<Collider>().gameObject.GetComponent<SpriteRenderer>().color -= m_color * Time.deltaTime;
+            other.GetComponent<SpriteRenderer>().color -= m_color * Time.deltaTime;
            
-            if (other.GetComponent<Collider>().gameObject.GetComponent<SpriteRenderer>().color.a <= 0)
+            if (other.GetComponent<SpriteRenderer>().color.a <= 0)
             {
                 // Faded spots lose their collider so they stop triggering the brush.
-                other.GetComponent<Collider>().gameObject.GetComponent<BoxCollider>().enabled = false;
+                other.GetComponent<BoxCollider>().enabled = false;
             }
         }
 	}
@@ -77,10 +76,10 @@ public Animator ms_Vanna;
        Color m_color = new Color(0, 0, 0, 1);
         if (other.CompareTag ("dirty")&&!isWashing) {
 			f_SetDirty ();
-            other.GetComponent<Collider>().gameObject.GetComponent<SpriteRenderer>().color -= m_color * Time.deltaTime;
-            if (other.GetComponent<Collider>().gameObject.GetComponent<SpriteRenderer>().color.a <= 0)
+            other.GetComponent<SpriteRenderer>().color -= m_color * Time.deltaTime;
+            if (other.GetComponent<SpriteRenderer>().color.a <= 0)
             {
-                other.GetComponent<Collider>().gameObject.GetComponent<BoxCollider>().enabled = false;
+                other.GetComponent<BoxCollider>().enabled = false;
             }
         }
 	}

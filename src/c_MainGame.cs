@@ -129,7 +129,6 @@ public class c_MainGame : MonoBehaviour
 		f_BackToMenu ();
         if (Input.GetMouseButtonDown(0))
         {
-            //RAY
             Ray _ray;
             RaycastHit _rayCast;
             _ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -203,9 +202,8 @@ public class c_MainGame : MonoBehaviour
         StartCoroutine(c_SetBool(false));
     }
 
-    IEnumerator c_SetBool(bool _b)
+    IEnumerator c_SetBool(bool b)
     {
-        bool b = _b;
         yield return new WaitForSeconds(0.05f);
         // Always clears "jump", never "fall", so the final fall stays set.
         md_Animator[0].SetBool(md_TransNameJump[1], b);
