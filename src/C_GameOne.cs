@@ -23,7 +23,7 @@ public class C_GameOne : MonoBehaviour
 
 	private Dictionary<int, Animator> md_PlayerAnimator = new Dictionary<int, Animator>();
 	
-	private int m_PlayerdestCount = -1;
+	private int m_PlayerDestIndex = -1;
 
 	private List<int> ml_Pos = new List<int> ();
 
@@ -178,12 +178,12 @@ public class C_GameOne : MonoBehaviour
 	/// </summary>
 	private void f_canIstateInMyPlace(C_Part _mc_Part)
 	{
-		bool i = f_GetDestCount (_mc_Part.f_GetPosition (), _mc_Part.m_ID);
-		if (!i) 
+		bool isNearDest = f_FindDest (_mc_Part.f_GetPosition (), _mc_Part.m_ID);
+		if (!isNearDest) 
 		{
 			mc_Part.f_IsInPlace (false, Vector3.zero);
 		}
-		else if (i && mc_Part.m_ID == m_PlayerdestCount) 
+		else if (isNearDest && mc_Part.m_ID == m_PlayerDestIndex) 
 		{
 			f_SetShoes ();
 			if (_mc_Part.m_ID == 0) 
@@ -197,7 +197,7 @@ public class C_GameOne : MonoBehaviour
 				m_djorge = true;
 			}
 		}
-		else if (i && mc_Part.m_ID != m_PlayerdestCount) 
+		else if (isNearDest && mc_Part.m_ID != m_PlayerDestIndex) 
 		{
 			mc_Audio.f_WrongShoues ();
 			f_SetSorrow ();
@@ -209,15 +209,15 @@ public class C_GameOne : MonoBehaviour
 		{
 			hand.SetActive (true);
 			ms_Doors.SetBool ("blick", true);
-			StartCoroutine (c_StartSound1 ());
+			StartCoroutine (c_StartDoorsLoop ());
 		}
 	}
 
 	/// <summary>
 	/// If several destinations are within 2 units, the last index wins. When none is near,
-	/// m_PlayerdestCount keeps its previous value, which starts at -1.
+	/// m_PlayerDestIndex keeps its previous value, which starts at -1.
 	/// </summary>
-	private bool f_GetDestCount(Vector3 _BootsPosition, int _id)
+	private bool f_FindDest(Vector3 _BootsPosition, int _id)
 	{
 		const float dist = 2;
 		bool isDest = false;
@@ -226,7 +226,7 @@ public class C_GameOne : MonoBehaviour
 			float distance = Vector3.Distance (_BootsPosition, ml_PlayerDest [i].position);
 			if (distance < dist) 
 			{
-				m_PlayerdestCount = i;
+				m_PlayerDestIndex = i;
 				print ("dest");
 				isDest = true;
 			}
@@ -238,12 +238,12 @@ public class C_GameOne : MonoBehaviour
 	{
 		mc_Part.gameObject.SetActive (false);
 		mc_Part.f_SetPosition ();
-		md_PlayerAnimator [m_PlayerdestCount].SetBool ("joy", true);
+		md_PlayerAnimator [m_PlayerDestIndex].SetBool ("joy", true);
 	}
 
 	private void f_SetSorrow()
 	{
-		md_PlayerAnimator [m_PlayerdestCount].SetBool ("sorrow", true);
+		md_PlayerAnimator [m_PlayerDestIndex].SetBool ("sorrow", true);
 		mc_Part.f_IsInPlace (false, Vector3.zero);
 		print ("123");
 		StartCoroutine (_setAminPoint(false, "sorrow"));
@@ -254,7 +254,7 @@ public class C_GameOne : MonoBehaviour
 		string s = (string)arg [1];
 
 		yield return new WaitForSeconds (1f);
-		md_PlayerAnimator [m_PlayerdestCount].SetBool (s, b);
+		md_PlayerAnimator [m_PlayerDestIndex].SetBool (s, b);
 	}
 
 	/// <summary>
@@ -270,14 +270,14 @@ public class C_GameOne : MonoBehaviour
 	}
 	private Vector3 f_RandomPosition()
 	{
-		int ZeroI = 0;
+		int slot = 0;
 		do
 		{
-			ZeroI = UnityEngine.Random.Range (0, ml_ShoesPosition.Count);
+			slot = UnityEngine.Random.Range (0, ml_ShoesPosition.Count);
 		}
-		while( ml_Pos.Contains(ZeroI));
-		ml_Pos.Add (ZeroI);
-		return ml_ShoesPosition [ZeroI].position;
+		while( ml_Pos.Contains(slot));
+		ml_Pos.Add (slot);
+		return ml_ShoesPosition [slot].position;
 	}
 	/// <summary>
 	/// Plays clip 1 and then the clip at index, waiting out each full length, then clears the source
@@ -300,7 +300,7 @@ public class C_GameOne : MonoBehaviour
 	/// Waits until c_StartSound has played both clips and cleared the source, plus 0.5 s, then loops
 	/// clip 0.
 	/// </summary>
-	private IEnumerator c_StartSound1()
+	private IEnumerator c_StartDoorsLoop()
 	{
 		while (ma_other.clip != null) 
 		{
