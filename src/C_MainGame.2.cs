@@ -24,7 +24,7 @@ public class C_MainGame : MonoBehaviour
 	public Animator ms_AnimatorPepa;
 	public Animator ms_AnimatorDjorge;
 
-	bool peppaClean,peppaDjorge;
+	bool peppaClean,djorgeClean;
 
 	public C_Zatemnenie mc_zatemnenie;
 	public AudioSource ma_other;
@@ -138,12 +138,12 @@ public class C_MainGame : MonoBehaviour
         }
         if (_count2 >= 9)
         {
-		    peppaDjorge=true;
+		    djorgeClean=true;
 			ms_AnimatorDjorge.SetBool("joy", true);
 
         }
 
-        if (peppaDjorge&&peppaClean)
+        if (djorgeClean&&peppaClean)
         {
             isFin = true;
         }
@@ -157,11 +157,11 @@ public class C_MainGame : MonoBehaviour
 			isEnd = true;
 			hand.SetActive (true);
 			ms_DoorsAn.SetBool ("blick", true);
-			// point makes sure the looping blink sound starts only once.
-			if (!point) {
-				point = true;
+			// blinkStarted makes sure the looping blink sound starts only once.
+			if (!blinkStarted) {
+				blinkStarted = true;
 
-				StartCoroutine (c_StartSound1 ());
+				StartCoroutine (c_StartBlinkSound ());
 			}
 		}
 
@@ -176,7 +176,7 @@ public class C_MainGame : MonoBehaviour
 		}
 	}
 
-	bool point;
+	bool blinkStarted;
 	void f_GoAway()
 	{
 		StartCoroutine ("c_End");
@@ -193,7 +193,7 @@ public class C_MainGame : MonoBehaviour
 		mc_zatemnenie.f_EndLvl("SceneTwoRunDirty");
 	}
 
-	IEnumerator c_StartSound1()
+	IEnumerator c_StartBlinkSound()
 	{
 		// Main audio stops so only the blinking loop plays.
 		if (mc_Audio.au_Main.isPlaying) {

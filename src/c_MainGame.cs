@@ -38,10 +38,10 @@ public class c_MainGame : MonoBehaviour
     public List<GameObject> ml_DirtyDjorge = new List<GameObject>();
     public List<GameObject> ml_DirtyPeppaHypo = new List<GameObject>();
     public List<GameObject> ml_DirtyDjorgeHypo = new List<GameObject>();
-    public Dictionary<int, List<GameObject>> md_DertyPEpa = new Dictionary<int, List<GameObject>>();
+    public Dictionary<int, List<GameObject>> md_DirtySpots = new Dictionary<int, List<GameObject>>();
     [HideInInspector]public int m_countOfRun = 1;
 
-    bool MGoFalling;
+    bool m_GoFalling;
     [HideInInspector]public int m_curentJumoCount;
     [HideInInspector]public int m_RandonJumpCount;
     [HideInInspector]
@@ -66,13 +66,13 @@ public class c_MainGame : MonoBehaviour
         
         if (_charIndex == 0)
         {
-            md_DertyPEpa[0] = ml_DirtyPeppa;
-            md_DertyPEpa[1] = ml_DirtyDjorge;
+            md_DirtySpots[0] = ml_DirtyPeppa;
+            md_DirtySpots[1] = ml_DirtyDjorge;
         }
         else if (_charIndex == 1)
         {
-            md_DertyPEpa[0] = ml_DirtyPeppaHypo;
-            md_DertyPEpa[1] = ml_DirtyDjorgeHypo;
+            md_DirtySpots[0] = ml_DirtyPeppaHypo;
+            md_DirtySpots[1] = ml_DirtyDjorgeHypo;
         }
 
 
@@ -173,10 +173,10 @@ public class c_MainGame : MonoBehaviour
         hand.SetActive(false);
         m_CanTouch = false;
         int _index=0;
-            // MGoFalling is set only in f_Fin, so normal taps always use "jump".
-            if (MGoFalling)
+            // m_GoFalling is set only in f_Fin, so normal taps always use "jump".
+            if (m_GoFalling)
                 _index=0;
-            else if (!MGoFalling)
+            else if (!m_GoFalling)
                 _index=1;
         
 		f_PepaJump(_index);
@@ -256,7 +256,7 @@ public class c_MainGame : MonoBehaviour
     {
         // Shows spot 0 to 9 in turn; the list needs ten entries, and the tenth spot sets the dirty
         // flag with the count held at 9.
-        md_DertyPEpa[1][m_DjorgeDyrtyCount].SetActive(true);
+        md_DirtySpots[1][m_DjorgeDyrtyCount].SetActive(true);
         if (m_DjorgeDyrtyCount < 9)
         {
             m_DjorgeDyrtyCount++;
@@ -269,7 +269,7 @@ public class c_MainGame : MonoBehaviour
 
     public void f_SetDirtyPeppa()
     {
-        md_DertyPEpa[0][m_DirtypeppaCount].SetActive(true);
+        md_DirtySpots[0][m_DirtypeppaCount].SetActive(true);
         if (m_DirtypeppaCount < 9)
         {
             m_DirtypeppaCount++;
@@ -292,7 +292,7 @@ public class c_MainGame : MonoBehaviour
             f_isMove(false);
             mc_Dirty.s_isMove = false;
             f_StopMove();
-            MGoFalling = true;
+            m_GoFalling = true;
             f_PlayerJump();
             print("stop");
         }
