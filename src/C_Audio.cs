@@ -14,7 +14,7 @@ public class C_Audio : MonoBehaviour
 	public AudioClip m_Buttons;
 	public AudioClip m_Washing;
 
-	private int i;
+	private int m_SoundIndex;
 
     public Dictionary<C_Enums.Local, List<AudioClip>> md_Voises = new Dictionary<C_Enums.Local, List<AudioClip>>();
 
@@ -51,11 +51,11 @@ public class C_Audio : MonoBehaviour
 	/// </summary>
 	public void f_LargePuddles()
     {
-		GetComponent<AudioSource> ().PlayOneShot (ml_Sound[i]);
-		i++;
-		if (i >= ml_Sound.Count) 
+		GetComponent<AudioSource> ().PlayOneShot (ml_Sound[m_SoundIndex]);
+		m_SoundIndex++;
+		if (m_SoundIndex >= ml_Sound.Count) 
 		{
-			i = 0;
+			m_SoundIndex = 0;
 		}
 	}
 	public void f_SmilePuddles()

@@ -5,7 +5,7 @@ public class C_Locale : MonoBehaviour
 {	
 	
 	public Transform ms_lang; 
-	private int LangCount = -1;
+	private int LangIndex = -1;
 	public List<BoxCollider> ml_Button = new List<BoxCollider>();
 	public Dictionary<C_Enums.Local, float> md_FlagPos = new Dictionary<C_Enums.Local, float>  ();
 	/// <summary>
@@ -20,7 +20,7 @@ public class C_Locale : MonoBehaviour
 		}
 		// The lookup throws KeyNotFoundException if me_Locale is none, because none has no offset.
 		f_SetLangFlag ();
-		LangCount = (int)C_MainMenu.me_Locale;
+		LangIndex = (int)C_MainMenu.me_Locale;
 	}
 	private void Update()
 	{
@@ -34,18 +34,18 @@ public class C_Locale : MonoBehaviour
 			RaycastHit rayHit;
 			if (Physics.Raycast (ray, out rayHit, 50)) 
 			{
-				// The arrow checks keep LangCount within 0–11: up needs at least 1 and down needs
+				// The arrow checks keep LangIndex within 0–11: up needs at least 1 and down needs
 				// at most 10.
-				if (rayHit.collider.CompareTag ("arrowUp") && LangCount>=1) 
+				if (rayHit.collider.CompareTag ("arrowUp") && LangIndex>=1) 
 				{
-					LangCount--;
-					c_Up (LangCount);
-					print (LangCount);
+					LangIndex--;
+					c_Up (LangIndex);
+					print (LangIndex);
 				}
-				if (rayHit.collider.CompareTag ("arrowDown") && LangCount >= 0 && LangCount<11) 
+				if (rayHit.collider.CompareTag ("arrowDown") && LangIndex >= 0 && LangIndex<11) 
 				{
-					LangCount++;
-					c_Up (LangCount);
+					LangIndex++;
+					c_Up (LangIndex);
 				}
 			}
 		}

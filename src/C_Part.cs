@@ -111,13 +111,13 @@ public class C_Part : MonoBehaviour
     IEnumerator _putToDestPlace(params object[] arg)
     {
         print("dest");
-        Vector3 m_posDestination = (Vector3)arg[0];
+        Vector3 _destination = (Vector3)arg[0];
         // MoveTowards lands exactly on the target, so the exact distance test does end the loop.
-        while (Vector3.Distance(transform.position, m_posDestination) != 0)
+        while (Vector3.Distance(transform.position, _destination) != 0)
         {
             transform.localScale = Vector3.MoveTowards(transform.localScale, m_DestScale, Time.deltaTime * 6);
-            transform.position = Vector3.MoveTowards(transform.position, m_posDestination, Time.deltaTime * 4);
-            if (Vector3.Distance(transform.position, m_posDestination) > 0.099f)
+            transform.position = Vector3.MoveTowards(transform.position, _destination, Time.deltaTime * 4);
+            if (Vector3.Distance(transform.position, _destination) > 0.099f)
             {
                 // Exact float compare on scale x; leaves early only when scale is exactly 0.6
                 // while more than 0.099 away.

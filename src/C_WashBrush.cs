@@ -58,10 +58,10 @@ public Animator ms_Vanna;
 	{
       // Alpha 5 per second on first contact fades a spot about five times faster than staying on
       // it.
-      Color  m_color = new Color(0, 0, 0, 5);
+      Color  _color = new Color(0, 0, 0, 5);
 		if (other.CompareTag ("dirty")&&!isWashing) {
 			f_SetDirty ();
-            other.GetComponent<SpriteRenderer>().color -= m_color * Time.deltaTime;
+            other.GetComponent<SpriteRenderer>().color -= _color * Time.deltaTime;
            
             if (other.GetComponent<SpriteRenderer>().color.a <= 0)
             {
@@ -73,10 +73,10 @@ public Animator ms_Vanna;
 
 	void OnTriggerStay(Collider other)
 	{
-       Color m_color = new Color(0, 0, 0, 1);
+       Color _color = new Color(0, 0, 0, 1);
         if (other.CompareTag ("dirty")&&!isWashing) {
 			f_SetDirty ();
-            other.GetComponent<SpriteRenderer>().color -= m_color * Time.deltaTime;
+            other.GetComponent<SpriteRenderer>().color -= _color * Time.deltaTime;
             if (other.GetComponent<SpriteRenderer>().color.a <= 0)
             {
                 other.GetComponent<BoxCollider>().enabled = false;

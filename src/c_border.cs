@@ -22,7 +22,7 @@ public class c_border : MonoBehaviour
 /// </summary>
 void Start () 
 	{
-		Vector3 cameraSize = Camera.main.ScreenToWorldPoint (  Vector3.zero);
+		Vector3 bottomLeft = Camera.main.ScreenToWorldPoint (  Vector3.zero);
 		m_left = Camera.main.ScreenToWorldPoint ( Vector3.zero).x;
 		m_right = - m_left ;
 		// delta must be assigned for every side. For example, a left edge at -5 with a 1.5 gap
@@ -30,13 +30,13 @@ void Start ()
 		deltaX = Mathf.Abs(gameObject.transform.position.x - delta.transform.position.x);
 		if (me_side == borderSide.left) 
 		{
-			transform.position = new Vector3 (cameraSize.x, transform.position.y, transform.position.z);
+			transform.position = new Vector3 (bottomLeft.x, transform.position.y, transform.position.z);
 		}
 		else
 		{	
 			// Every side except left gets the right edge first. Center and the off-scene sides
 			// then replace it.
-			transform.position = new Vector3 (cameraSize.x * -1, transform.position.y, transform.position.z);
+			transform.position = new Vector3 (bottomLeft.x * -1, transform.position.y, transform.position.z);
 		}
 		if (me_side == borderSide.center) 
 		{
