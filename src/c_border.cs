@@ -23,7 +23,7 @@ public class c_border : MonoBehaviour
 void Start () 
 	{
 		Vector3 bottomLeft = Camera.main.ScreenToWorldPoint (  Vector3.zero);
-		m_left = Camera.main.ScreenToWorldPoint ( Vector3.zero).x;
+		m_left = bottomLeft.x;
 		m_right = - m_left ;
 		// delta must be assigned for every side. For example, a left edge at -5 with a 1.5 gap
 		// places a leftOffScene object at -6.5.
